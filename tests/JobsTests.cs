@@ -150,7 +150,7 @@ public class JobsTests {
 	public void AchievementsShowTheNextTierAndItsProgress(){
 		PlayerPrefs.SetInt("a1",50);PlayerPrefs.SetInt("a2",250);PlayerPrefs.SetInt("a3",10000);PlayerPrefs.SetInt("a4",299);
 		var e=new Engine();var g=e.game;
-		e.Run("achiv");
+		e.Run("achClose");e.Run("achiv");
 		Assert.Equal(("Play 100 games","Score 250 points","Carry 100000 passengers"),(g.aTxt1.text,g.aTxt2.text,g.aTxt3.text));
 		Assert.Equal(new[]{0.5f,1f,0.1f,299/300f},new[]{g.achP1.fillAmount,g.achP2.fillAmount,g.achP3.fillAmount,g.achP4.fillAmount});
 		Assert.Equal(new byte[]{255,70,70,255,255,255,255,255,70,70},new[]{g.ach1,g.ach12,g.ach13,g.ach2,g.ach22,g.ach23,g.ach3,g.ach32,g.ach33,g.ach4}.Select(a=>a.color.r));
@@ -188,10 +188,10 @@ public class JobsTests {
 	[Fact]
 	public void InfoAndHelpPanelsOpenAndCloseOnATap(){
 		var e=new Engine();var g=e.game;
-		e.Run("info");e.Run("rank");
-		Assert.Equal((new Vector3(0,0,0),new Vector3(0,0,0)),(g.infoTab.rectTransform.localPosition,g.help.rectTransform.localPosition));
 		e.Run("infoTab");e.Run("help");
 		Assert.Equal((new Vector3(0,1000,0),new Vector3(0,1000,0)),(g.infoTab.rectTransform.localPosition,g.help.rectTransform.localPosition));
+		e.Run("info");e.Run("rank");
+		Assert.Equal((new Vector3(0,0,0),new Vector3(0,0,0)),(g.infoTab.rectTransform.localPosition,g.help.rectTransform.localPosition));
 	}
 
 	[Fact]
