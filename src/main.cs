@@ -336,10 +336,10 @@ public class main : MonoBehaviour {
 		// for the round.
 		Platform.enabled=false;
 		menu.rectTransform.localPosition=new Vector3(1000,0,0);
-		// Every game starts with 3 lives and the slowest timer. setError(0) only refreshes the
-		// lives text and clears a leftover bonus flag.
+		// Every game starts with 3 lives and the slowest timer, and with no double-points bonus
+		// left from the last game. setError(0) only refreshes the lives text.
 		error=3;
-		coins=0;
+		coins=0;d3=false;
 		t=0.01f;
 		setCoins (0);setError(0);
 		shuffle ();
@@ -351,9 +351,8 @@ public class main : MonoBehaviour {
 	/// </summary>
 	void onBusBtnClick () {
 		if(game){
-			a3++;
 			if(rnd2>0){
-				rnd2--;
+				rnd2--;a3++;
 				// A time bonus is earned only when both sides are emptied with no mistakes and
 				// with more than half of the bar still left.
 				if(rnd1==0 && rnd2==0 && TimeImg.fillAmount>half && !beError) bonus=true;
@@ -370,9 +369,8 @@ public class main : MonoBehaviour {
 		/// </summary>
 		void onPlatformBtnClick () {
 		if(game){
-			a3++;
 			if(rnd1>0){
-				rnd1--;
+				rnd1--;a3++;
 				if(rnd1==0 && rnd2==0 && TimeImg.fillAmount>half && !beError) bonus=true;
 			}else{ 
 				Blick.enabled=true;tmp=0;setError(1);beError=true;

@@ -142,7 +142,7 @@ public class JobsTests {
 		Deal(1,1);e.Run("play");e.Run("wait 51");
 		Rig(()=>UnityEngine.Random.Range(0,7)!=4);Tap(e,"Bus",4);
 		Assert.Equal(("0","6","1"),(g.record.text,g.totalScore.text,g.maxScore.text));
-		Assert.Equal((2,1,5,3),(PlayerPrefs.GetInt("a1"),PlayerPrefs.GetInt("a2"),PlayerPrefs.GetInt("a3"),PlayerPrefs.GetInt("a4")));
+		Assert.Equal((2,1,2,3),(PlayerPrefs.GetInt("a1"),PlayerPrefs.GetInt("a2"),PlayerPrefs.GetInt("a3"),PlayerPrefs.GetInt("a4")));
 		Assert.Equal(2,output.ToString().Split("an ad shows").Length);
 	}
 
