@@ -32,7 +32,7 @@ public class main : MonoBehaviour {
 	private float t, half;
 	private bool sound=true,game=false,clear=false,beError=false,bonus=false,
 	animBus,animPlatform,d3;
-	private int rnd1,rnd2,counter,error,time,coins,tmp,forAnim,frame,mScore,tScore,reklama;
+	private int toBoard,toLeave,counter,lives,time,coins,tmp,forAnim,frame,mScore,tScore,reklama;
 	private string str;
 	public AudioSource audio;
 
@@ -194,15 +194,15 @@ public class main : MonoBehaviour {
 
 		// Each passenger still left on the bus or the platform when time runs out costs one life.
 		// For example, 2 left on the platform and 1 on the bus cost 3 lives.
-		error-=rnd1+rnd2;
+		lives-=toBoard+toLeave;
 
 		// Any leftover passenger marks the round as flawed, so it earns 1 point instead of 2.
-		if(rnd1+rnd2>0) beError=true;
+		if(toBoard+toLeave>0) beError=true;
 
 		// setCoins(0) only refreshes the score text; it does not change the score.
 		setCoins(0);
-		errors.text=error.ToString();
-		if(error>0){
+		errors.text=lives.ToString();
+		if(lives>0){
 			if(beError){
 				// The pending double-points bonus adds 2 extra points on top of the round's normal
 				// score, and it is cleared either way so it pays out only once.
@@ -259,10 +259,10 @@ public class main : MonoBehaviour {
 		// Any change to lives, including a gained life (i = -1), cancels a pending time bonus.
 		// Only actual losses (i > 0) count toward a4.
 		if(i!=0) bonus=false;
-		error-=i;
+		lives-=i;
 		if(i>0) a4++;
-		errors.text=error.ToString();
-		if(error<=0)	gameOver();
+		errors.text=lives.ToString();
+		if(lives<=0)	gameOver();
 		
 	}
 
@@ -294,34 +294,34 @@ public class main : MonoBehaviour {
 
 		// Each side gets 1 to 5 passengers, since the upper bound is excluded. Matching pairs
 		// (3/3, 4/4, 5/5) trigger the bonus rounds below, each with a 1-in-25 chance.
-		rnd1 = UnityEngine.Random.Range(1,6);
-		rnd2 = UnityEngine.Random.Range(1,6);
+		toBoard = UnityEngine.Random.Range(1,6);
+		toLeave = UnityEngine.Random.Range(1,6);
 
-		if(rnd1==3 && rnd2==3){
+		if(toBoard==3 && toLeave==3){
 			double2.enabled=true;
 			double2.sprite=Resources.Load<Sprite>("BonusS");
 			d3=true;
 		}
-		if(rnd1==4 && rnd2==4){
+		if(toBoard==4 && toLeave==4){
 			double2.sprite=Resources.Load<Sprite>("BonusT");
 			double2.enabled=true;
 			BonusTime.enabled=true;
 			half=0.5f;
 			TimeImg.fillAmount=1;
 		}
-		if(rnd1==5 && rnd2==5){
+		if(toBoard==5 && toLeave==5){
 			double2.sprite=Resources.Load<Sprite>("BonusE");
 			double2.enabled=true;
 			// Life bonus: an extra life is granted only while the player has fewer than 9, so
 			// lives cannot go above 9 this way.
-			if(error<9)setError(-1);
+			if(lives<9)setError(-1);
 		}
 		animIn.Play ();animOut.Play ();
 		animFon.Play("fon");
 		// The sprite names are built from the counts, for example "3in" and "2out". There must be
 		// a matching resource for every count from 1 to 5.
-		In.sprite=Resources.Load<Sprite>(rnd1+"in");
-		Out.sprite=Resources.Load<Sprite>(rnd2+"out");
+		In.sprite=Resources.Load<Sprite>(toBoard+"in");
+		Out.sprite=Resources.Load<Sprite>(toLeave+"out");
 	}
 
 	void onPlayBtnClick () {
@@ -338,7 +338,7 @@ public class main : MonoBehaviour {
 		menu.rectTransform.localPosition=new Vector3(1000,0,0);
 		// Every game starts with 3 lives and the slowest timer, and with no double-points bonus
 		// left from the last game. setError(0) only refreshes the lives text.
-		error=3;
+		lives=3;
 		coins=0;d3=false;
 		t=0.01f;
 		setCoins (0);setError(0);
@@ -346,16 +346,16 @@ public class main : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each tap on the bus lets off one passenger (rnd2). Tapping when none are left costs a life
+	/// Each tap on the bus lets off one passenger (toLeave). Tapping when none are left costs a life
 	/// and flashes Blick for two frames.
 	/// </summary>
 	void onBusBtnClick () {
 		if(game){
-			if(rnd2>0){
-				rnd2--;a3++;
+			if(toLeave>0){
+				toLeave--;a3++;
 				// A time bonus is earned only when both sides are emptied with no mistakes and
 				// with more than half of the bar still left.
-				if(rnd1==0 && rnd2==0 && TimeImg.fillAmount>half && !beError) bonus=true;
+				if(toBoard==0 && toLeave==0 && TimeImg.fillAmount>half && !beError) bonus=true;
 			}else{
 				Blick.enabled=true;tmp=0;setError(1);beError=true;
 			}
@@ -364,14 +364,14 @@ public class main : MonoBehaviour {
 	}
 
 		/// <summary>
-		/// Each tap on the platform boards one passenger (rnd1). The rules for mistakes and for the
+		/// Each tap on the platform boards one passenger (toBoard). The rules for mistakes and for the
 		/// bonus mirror onBusBtnClick.
 		/// </summary>
 		void onPlatformBtnClick () {
 		if(game){
-			if(rnd1>0){
-				rnd1--;a3++;
-				if(rnd1==0 && rnd2==0 && TimeImg.fillAmount>half && !beError) bonus=true;
+			if(toBoard>0){
+				toBoard--;a3++;
+				if(toBoard==0 && toLeave==0 && TimeImg.fillAmount>half && !beError) bonus=true;
 			}else{ 
 				Blick.enabled=true;tmp=0;setError(1);beError=true;
 			}
