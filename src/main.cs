@@ -29,10 +29,10 @@ public class main : MonoBehaviour {
 	public Text gText;
 	private Button gRBtn,gLBtn,gSBtn,gCBtn;
 	public AudioClip au1,au2;
-	private float t, half;
+	private float speed, half;
 	private bool sound=true,game=false,clear=false,beError=false,bonus=false,
-	animBus,animPlatform,d3;
-	private int toBoard,toLeave,counter,lives,time,coins,tmp,forAnim,frame,mScore,tScore,reklama;
+	animBus,animPlatform,doublePoints;
+	private int toBoard,toLeave,counter,lives,time,coins,blickFrame,forAnim,frame,mScore,tScore,reklama;
 	private string str;
 	public AudioSource audio;
 
@@ -139,9 +139,9 @@ public class main : MonoBehaviour {
 			startLevel();
 		}
 		if(game){
-			tmp++;
-			if(tmp==2){
-				Blick.enabled=false;tmp=0;
+			blickFrame++;
+			if(blickFrame==2){
+				Blick.enabled=false;blickFrame=0;
 			}
 			if(animBus || animPlatform){
 				if(animBus){
@@ -162,13 +162,13 @@ public class main : MonoBehaviour {
 				}
 			}
 
-			// Because time is reset as soon as it reaches 1, the timer bar shrinks by t on every
-			// frame. With t starting at 0.01 and a full-size bar of 0.87, a first round lasts
+			// Because time is reset as soon as it reaches 1, the timer bar shrinks by speed on every
+			// frame. With speed starting at 0.01 and a full-size bar of 0.87, a first round lasts
 			// about 87 frames, a little over 2 s at 40 fps.
 			time++;
 			if(time==1){
 				time=0;
-				if(TimeImg.fillAmount>0) TimeImg.fillAmount-=t;
+				if(TimeImg.fillAmount>0) TimeImg.fillAmount-=speed;
 				else {
 					game=false;time=0;
 					level();
@@ -189,8 +189,8 @@ public class main : MonoBehaviour {
 		animPlatform=false;animBus=false;
 		// Each round makes the timer faster by 0.0005 per frame. A bonus round instead slows it
 		// slightly, by 0.00015.
-		if(bonus) t-=0.00015f;
-		else t+= 0.0005f;
+		if(bonus) speed-=0.00015f;
+		else speed+= 0.0005f;
 
 		// Each passenger still left on the bus or the platform when time runs out costs one life.
 		// For example, 2 left on the platform and 1 on the bus cost 3 lives.
@@ -206,10 +206,10 @@ public class main : MonoBehaviour {
 			if(beError){
 				// The pending double-points bonus adds 2 extra points on top of the round's normal
 				// score, and it is cleared either way so it pays out only once.
-				if(d3) {d3=false;setCoins(2);}
+				if(doublePoints) {doublePoints=false;setCoins(2);}
 				setCoins(1);
 			}else{ 
-				if(d3) {d3=false;setCoins(2);}
+				if(doublePoints) {doublePoints=false;setCoins(2);}
 				setCoins(2);
 			}
 			shuffle();
@@ -300,7 +300,7 @@ public class main : MonoBehaviour {
 		if(toBoard==3 && toLeave==3){
 			double2.enabled=true;
 			double2.sprite=Resources.Load<Sprite>("BonusS");
-			d3=true;
+			doublePoints=true;
 		}
 		if(toBoard==4 && toLeave==4){
 			double2.sprite=Resources.Load<Sprite>("BonusT");
@@ -339,8 +339,8 @@ public class main : MonoBehaviour {
 		// Every game starts with 3 lives and the slowest timer, and with no double-points bonus
 		// left from the last game. setError(0) only refreshes the lives text.
 		lives=3;
-		coins=0;d3=false;
-		t=0.01f;
+		coins=0;doublePoints=false;
+		speed=0.01f;
 		setCoins (0);setError(0);
 		shuffle ();
 	}
@@ -357,7 +357,7 @@ public class main : MonoBehaviour {
 				// with more than half of the bar still left.
 				if(toBoard==0 && toLeave==0 && TimeImg.fillAmount>half && !beError) bonus=true;
 			}else{
-				Blick.enabled=true;tmp=0;setError(1);beError=true;
+				Blick.enabled=true;blickFrame=0;setError(1);beError=true;
 			}
 			animBus=true;
 		}
@@ -373,7 +373,7 @@ public class main : MonoBehaviour {
 				toBoard--;a3++;
 				if(toBoard==0 && toLeave==0 && TimeImg.fillAmount>half && !beError) bonus=true;
 			}else{ 
-				Blick.enabled=true;tmp=0;setError(1);beError=true;
+				Blick.enabled=true;blickFrame=0;setError(1);beError=true;
 			}
 			animPlatform=true;
 		}
