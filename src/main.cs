@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
-using UnityEngine.EventSystems;
-using System;
 using UnityEngine.Advertisements;
 
 public class main : MonoBehaviour {
@@ -32,8 +29,7 @@ public class main : MonoBehaviour {
 	private float speed, half;
 	private bool sound=true,game=false,clear=false,beError=false,bonus=false,
 	animBus,animPlatform,doublePoints;
-	private int toBoard,toLeave,counter,lives,time,coins,blickFrame,forAnim,frame,mScore,tScore,reklama;
-	private string str;
+	private int toBoard,toLeave,counter,lives,time,coins,blickFrame,forAnim,frame,mScore,tScore;
 	public AudioSource audio;
 
 	void Awake() {
@@ -249,8 +245,7 @@ public class main : MonoBehaviour {
 		menu.rectTransform.localPosition = new Vector3(0,0 ,0);
 		// Random.Range with int arguments excludes the upper bound, so the roll is 0 to 6. An ad
 		// is therefore considered in 1 of 7 game-overs, and only when one is ready.
-		reklama=UnityEngine.Random.Range(0,7);
-		if(reklama==4 && Advertisement.IsReady()){
+		if(UnityEngine.Random.Range(0,7)==4 && Advertisement.IsReady()){
 			Advertisement.Show();
 		}
 	}

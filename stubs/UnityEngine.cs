@@ -106,7 +106,3 @@ namespace UnityEngine.UI {
 		}
 	}
 }
-
-// Only named by main.cs's using lines.
-namespace UnityEngine.SceneManagement {}
-namespace UnityEngine.EventSystems {}
