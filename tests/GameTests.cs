@@ -1,12 +1,12 @@
-// One test a job of ../shared/jobs.md, then the rules the jobs rest on; main is built and driven by the example's Engine.
+// A test for each thing the game does, then the rules those rest on; main is built and driven by the example's Engine.
 using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobsTests {
-	public JobsTests(){PlayerPrefs.DeleteAll();}
+public class GameTests {
+	public GameTests(){PlayerPrefs.DeleteAll();}
 
 	// Seeds the stand-in's Random so that its next rolls pass the check.
 	static void Rig(Func<bool> rolls){
